@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Fills a bar over time and tells TPS once it is full.
+/// </summary>
+public class CameraDisbleScript : MonoBehaviour {
+	
+	public TPS myTps;
+	public UnityEngine.UI.Image cameraDisableBar_Image;
+	
+	bool startDisabling;
+	
+	float speed;
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (startDisabling == true) {
+			
+			// At 0.15 per second the bar fills in about 6.7 seconds.
+			speed += Time.deltaTime * 0.15f;
+			
+			cameraDisableBar_Image.fillAmount = speed;
+			
+			// Image.fillAmount is clamped to 1, so once speed passes 1 this exact comparison
+			// becomes true.
+			if (cameraDisableBar_Image.fillAmount == 1) {
+				myTps.CameraDisabled_Completly ();
+				cameraDisableBar_Image.fillAmount = 0;
+				// speed is not reset, so a second StartCameraDisabling call reaches full on the
+				// very next frame.
+				startDisabling = false;
+			}
+		}
+		
+		
+	}
+
+
+	public void StartCameraDisabling()
+	{
+		startDisabling = true;
+	}
+}

@@ -5,7 +5,7 @@ public class DoorCracking : MonoBehaviour {
 	/// <summary>
 	/// Each value is only a label for a door's axis; nothing in this class acts on it.
 	/// </summary>
-	public enum DoorType{y,x}
+	public enum DoorType{Z,x}
 	
 	public DoorType doorType;
 

@@ -10,7 +10,7 @@ public class MoPubAds : MoPubBase
 {
     /// <summary>The PlayerPrefs key that the game sets to 1 once ads are bought away.</summary>
     public const string _RemoveAdString = "removeads";
-    public const string _bannerAdUnitId = "banner";
+    public const string _bannerAdUnitId = "banner-unit";
     public const string _interstitialOnStartId = "interstitial-start";
     public const string _interstitialOnSelectionId = "interstitial-selection";
 

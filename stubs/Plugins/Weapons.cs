@@ -8,8 +8,6 @@ public class PlayerWeapons : MonoBehaviour
     /// <summary>0 is unarmed, 1 to 3 the weapons.</summary>
     public GameObject[] weaponOrder;
 
-    void Start() => MyCurrentWeapon(firstWeapon);
-
     /// <summary>Only weaponOrder[n] stays active.</summary>
     public void MyCurrentWeapon(int n)
     {

@@ -181,6 +181,9 @@ public static class Scenes
         GameObject rateUs = Obj("RateUsDialog", canvas);
         Button("ReviewButton", rateUs);
         Button("CancelButton", rateUs);
+        IApPurchaseHandler purchases = Obj("IApPurchaseHandler").AddComponent<IApPurchaseHandler>();
+        purchases.UnlimitedBullets_Button = bullets;
+        purchases.removeAd_GO_Button = removeAds;
         Image elevatorBlack = Img("ElevatorBlack", canvas);
         elevatorBlack.color = new Color(0, 0, 0, 0);
 

@@ -46,6 +46,17 @@ public static class Scenes
     static Sprite[] Sprites(string prefix, int from, int count) =>
         Enumerable.Range(from, count).Select(i => new Sprite(prefix + i)).ToArray();
 
+    /// <summary>A trigger box in a level, at an offset from the level's spawn point.</summary>
+    static GameObject Zone(string name, string tag, GameObject level, float x, float z, float size = 4)
+    {
+        GameObject zone = Obj(name, level, true, tag);
+        zone.transform.position = level.transform.GetChild(0).position + new Vector3(x, 0, z);
+        BoxCollider box = zone.AddComponent<BoxCollider>();
+        box.size = Vector3.one * size;
+        box.isTrigger = true;
+        return zone;
+    }
+
     static void MainMenu()
     {
         GameObject camera = Obj("MainMenuCamera");
@@ -283,6 +294,7 @@ public static class Scenes
             spawnPoints[i].transform.position = new Vector3(100 * (i + 1), 0, 0);
             spawnPoints[i].transform.eulerAngles = new Vector3(0, 30 * (i + 1), 0);
         }
+        Zone("VisibilityZone", "visibilty", levels[0], 0, 20);
         GameObject agent = Obj("PrisonAgent", levels[8]);
         agent.AddComponent<hoMove>();
         agent.AddComponent<Animator>();

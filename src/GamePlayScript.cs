@@ -318,10 +318,13 @@ public class GamePlayScript : MonoBehaviour
 
 
     /// <summary>
-    /// This body is empty, so the 2nd to 4th objective methods have no visible effect.
+    /// Shows a later objective's text on the objective dialog, which slides away 4 seconds later.
     /// </summary>
     public void ShowGamePlay_Objective(string objectiveText)
     {
+        objective.text = objectiveText;
+        gameObjective_Dialog.SetActive(true);
+        StartCoroutine(HideObjective_Dialog());
     }
     public void Show_2nd_Objective()
     {

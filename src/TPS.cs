@@ -151,6 +151,7 @@ public class TPS : MonoBehaviour
 
     public void CrouchButton_OnClick()
     {
+        this.StartCoroutine(this.DisableCrouchButton());
     }
 
     public void StandButton_OnClick()

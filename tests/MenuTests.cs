@@ -7,8 +7,7 @@ public class MenuTests
     /// <summary>The main menu, loaded from the splash with the given saved values.</summary>
     static Session MainMenu(params (string key, int value)[] prefs)
     {
-        Session game = new Session();
-        foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+        Session game = new Session("Splash", 1, prefs);
         game.Play("wait 2.1");
         return game;
     }

@@ -15,7 +15,7 @@ public sealed class Session
     readonly StringWriter log = new StringWriter();
     readonly Player player;
 
-    public Session(string scene = "Splash", int level = 1)
+    public Session(string scene = "Splash", int level = 1, params (string key, int value)[] prefs)
     {
         GameConstants.isGameStart = GameConstants.isGameOver = GameConstants.isGamePause = GameConstants.isLevelComplete = false;
         GameConstants.isPlayerKilled = GameConstants.isPlayerVisible = GameConstants.isEnemyAlerted = GameConstants.isAgentKilled = false;
@@ -25,6 +25,7 @@ public sealed class Session
         GameConstants.weaponName = "M1911";
         GameConstants.LevelNo = level;
         PlayerPrefs.DeleteAll();
+        foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
         player = new Player(log);
         player.Start(scene);
     }

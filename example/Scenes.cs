@@ -294,7 +294,20 @@ public static class Scenes
             spawnPoints[i].transform.position = new Vector3(100 * (i + 1), 0, 0);
             spawnPoints[i].transform.eulerAngles = new Vector3(0, 30 * (i + 1), 0);
         }
+        // Each level's objective: a zone the player walks into, or what it opens.
         Zone("VisibilityZone", "visibilty", levels[0], 0, 20);
+        Zone("SecurityHackingZone", "securityhacking", levels[0], 0, 40);
+        Zone("Level2Zone", "level2", levels[1], 0, 40);
+        Zone("Level3Zone", "level3", levels[2], 0, 40);
+        Zone("DataTransferZone", "datatransfering", levels[3], 0, 40);
+        Zone("CameraDisableZone", "cameradisable", levels[4], 0, 40);
+        Zone("FileStealZone", "filesteal", levels[5], 0, 40);
+        Zone("PrisonZone", "prison", levels[6], 0, 40);
+        Zone("ElevatorZone", "elevator", levels[7], 0, 30);
+        Zone("Elevator2Zone", "elevator2", levels[7], 20, 70);
+        GameObject elevatorSpawnPoint = Obj("ElevatorSpawnPoint", levels[7]);
+        elevatorSpawnPoint.transform.position = spawnPoints[7].transform.position + new Vector3(20, 0, 50);
+        Zone("Level10Zone", "level10", levels[9], 0, 40);
         GameObject agent = Obj("PrisonAgent", levels[8]);
         agent.AddComponent<hoMove>();
         agent.AddComponent<Animator>();
@@ -308,7 +321,7 @@ public static class Scenes
         fireTimer.AddComponent<Timer>();
         ElevatorWorking elevator = Obj("ElevatorWorking").AddComponent<ElevatorWorking>();
         elevator.myTps = tps;
-        elevator.newSpawnPoint = Obj("ElevatorSpawnPoint");
+        elevator.newSpawnPoint = elevatorSpawnPoint;
         elevator.elevatorBlack_Image = elevatorBlack;
         TimeCounterGame timeCounter = Obj("TimeCounterGame").AddComponent<TimeCounterGame>();
         timeCounter.timeText = timeText;

@@ -57,6 +57,16 @@ public static class Scenes
         return zone;
     }
 
+    /// <summary>A door zone: its leaf (first child) swings open, its block (second child) goes.</summary>
+    static GameObject Door(string name, string tag, GameObject level, float z)
+    {
+        GameObject door = Zone(name, tag, level, 0, z);
+        door.AddComponent<DoorCracking>().doorType = DoorCracking.DoorType.Z;
+        Obj(name + "Leaf", door);
+        Obj(name + "Block", door);
+        return door;
+    }
+
     static void MainMenu()
     {
         GameObject camera = Obj("MainMenuCamera");
@@ -297,11 +307,18 @@ public static class Scenes
         // Each level's objective: a zone the player walks into, or what it opens.
         Zone("VisibilityZone", "visibilty", levels[0], 0, 20);
         Zone("SecurityHackingZone", "securityhacking", levels[0], 0, 40);
+        Door("HackDoor", "doorhacking", levels[1], 20);
         Zone("Level2Zone", "level2", levels[1], 0, 40);
         Zone("Level3Zone", "level3", levels[2], 0, 40);
+        Zone("JumpOverZone", "JumpOver", levels[2], 10, 10);
+        Zone("ClimbUpZone", "ClimbUp", levels[2], 20, 10);
+        Zone("StepUpZone", "StepUp", levels[2], 30, 10);
+        Zone("LadderBottom", "EnterLadderBottom", levels[2], 40, 10).GetComponent<BoxCollider>().isTrigger = false;
+        Zone("LadderTop", "EnterLadderTop", levels[2], 40, 20).GetComponent<BoxCollider>().isTrigger = false;
         Zone("DataTransferZone", "datatransfering", levels[3], 0, 40);
         Zone("CameraDisableZone", "cameradisable", levels[4], 0, 40);
         Zone("FileStealZone", "filesteal", levels[5], 0, 40);
+        Door("CrackDoor", "doorcrack", levels[6], 20);
         Zone("PrisonZone", "prison", levels[6], 0, 40);
         Zone("ElevatorZone", "elevator", levels[7], 0, 30);
         Zone("Elevator2Zone", "elevator2", levels[7], 20, 70);

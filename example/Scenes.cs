@@ -18,7 +18,7 @@ public static class Scenes
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = null)
     {
         GameObject o = new GameObject(name);
-        if (parent != null) o.transform.SetParent(parent.transform);
+        if (parent != null) o.transform.SetParent(parent.transform, false);
         if (tag != null) o.tag = tag;
         o.SetActive(active);
         return o;
@@ -65,6 +65,61 @@ public static class Scenes
         Obj(name + "Leaf", door);
         Obj(name + "Block", door);
         return door;
+    }
+
+    static GameObject Point(string name, GameObject level, float x, float z)
+    {
+        GameObject point = Obj(name, level);
+        point.transform.position = level.transform.GetChild(0).position + new Vector3(x, 0, z);
+        return point;
+    }
+
+    static GameObject Box(string name, GameObject parent, float y, float size, bool trigger = false)
+    {
+        GameObject part = Obj(name, parent);
+        part.transform.localPosition = new Vector3(0, y, 0);
+        BoxCollider box = part.AddComponent<BoxCollider>();
+        box.size = Vector3.one * size;
+        box.isTrigger = trigger;
+        return part;
+    }
+
+    /// <summary>
+    /// A guard: body and head colliders, sweeping eyes, fire effect and sound, and a path when it
+    /// patrols; its own small box at its feet lets another guard's finder meet it.
+    /// </summary>
+    static Enemy Guard(string name, GameObject level, float x, float z, Enemy.EnemyType type, Transform player, params GameObject[] path)
+    {
+        GameObject guard = Point(name, level, x, z);
+        guard.AddComponent<BoxCollider>().size = Vector3.one * 0.5f;
+        guard.AddComponent<Rigidbody>().isKinematic = true;
+        guard.AddComponent<AudioSource>();
+        hoMove move = guard.AddComponent<hoMove>();
+        move.waypoints = path.Select(p => p.transform).ToArray();
+        move.message = "StayForSomeTime";
+        Enemy enemy = guard.AddComponent<Enemy>();
+        enemy.enemyAnimator_Component = guard.AddComponent<Animator>();
+        enemy.enemyType = type;
+        enemy.player = player;
+        enemy.maxHealth = 100;
+        enemy.death_Sound = new AudioClip("EnemyDeath");
+        enemy.bodyCollider = Box(name + "Body", guard, 1, 1);
+        enemy.headCollider = Box(name + "Head", guard, 2, 0.5f);
+        foreach (GameObject part in new[] { enemy.bodyCollider, enemy.headCollider })
+        {
+            EnemyColliderDetection detection = part.AddComponent<EnemyColliderDetection>();
+            detection.enemyScript = enemy;
+            detection.enemyColliderPart = part == enemy.headCollider ? EnemyColliderDetection.EnemyColliderPart.head : EnemyColliderDetection.EnemyColliderPart.body;
+        }
+        enemy.playerDetectionCollider = Obj(name + "Eyes", guard);
+        enemy.playerDetectionCollider.transform.localPosition = new Vector3(0, 0.5f, 0);
+        enemy.playerDetectionCollider.AddComponent<EnemyRayCast>();
+        enemy.muzzelPoint = Obj(name + "Muzzle", guard);
+        EnemyFiring firing = guard.AddComponent<EnemyFiring>();
+        firing.prefab_fireEffect = Obj(name + "FireEffect", guard);
+        firing.prefab_fireEffect.AddComponent<ParticleSystem>();
+        firing.fireAudio = Sound(name + "FireAudio", guard).gameObject;
+        return enemy;
     }
 
     static void MainMenu()
@@ -230,11 +285,18 @@ public static class Scenes
         player.AddComponent<Rigidbody>().isKinematic = true;
         player.AddComponent<Animator>();
         TPS tps = player.AddComponent<TPS>();
+        foreach (TpsHit.HitTpe hit in new[] { TpsHit.HitTpe.hand, TpsHit.HitTpe.leg })
+        {
+            GameObject limb = Box(hit == TpsHit.HitTpe.hand ? "Hand" : "Leg", player, hit == TpsHit.HitTpe.hand ? 0.5f : -0.5f, 0.5f, true);
+            limb.AddComponent<TpsHit>().hitType = hit;
+        }
         GameObject[] tpsWeapons = new[] { "TPSWeaponM1911", "TPSWeaponMP5", "TPSWeaponM200" }.Select(n => Obj(n, player, false)).ToArray();
         GameObject fps = Obj("FPS");
         GameObject fpsPlayer = Obj("FPSPlayer", fps);
         FPS fpsScript = fpsPlayer.AddComponent<FPS>();
-        GameObject fpsCameraRig = Obj("FPSCameraRig", fpsPlayer), fpsCamera = Obj("FPSCamera", fpsCameraRig);
+        GameObject fpsCameraRig = Obj("FPSCameraRig", fpsPlayer);
+        fpsCameraRig.transform.localPosition = new Vector3(0, 1.6f, 0);
+        GameObject fpsCamera = Obj("FPSCamera", fpsCameraRig);
         Camera fpsCameraComponent = fpsCamera.AddComponent<Camera>();
         fpsCamera.AddComponent<PostprocessStarter>().enabled = false;
         PlayerWeapons weapons = Obj("Weapons", fpsCamera).AddComponent<PlayerWeapons>();
@@ -325,11 +387,34 @@ public static class Scenes
         GameObject elevatorSpawnPoint = Obj("ElevatorSpawnPoint", levels[7]);
         elevatorSpawnPoint.transform.position = spawnPoints[7].transform.position + new Vector3(20, 0, 50);
         Zone("Level10Zone", "level10", levels[9], 0, 40);
-        GameObject agent = Obj("PrisonAgent", levels[8]);
-        agent.AddComponent<hoMove>();
+
+        // Guards: four kinds in level 1, the prison guards firing at the agent in level 9, the
+        // rooftop guards firing at the player in level 10.
+        Transform playerAt = player.transform;
+        Enemy patrol = Guard("PatrolGuard", levels[0], 60, 0, Enemy.EnemyType.walking, playerAt, Point("PatrolPoint1", levels[0], 60, 4), Point("PatrolPoint2", levels[0], 60, 0));
+        Box("PatrolGuardFinder", patrol.gameObject, 0, 2, true).AddComponent<DeadEnemyFinder>();
+        Guard("IdleGuard", levels[0], 80, 0, Enemy.EnemyType.idle, playerAt);
+        Point("GuardSight", levels[0], 80, 4);
+        Guard("RunningGuard", levels[0], 100, 0, Enemy.EnemyType.running, playerAt);
+        Guard("FiringGuard", levels[0], 120, 0, Enemy.EnemyType.firing, playerAt);
+        Zone("AgentFiringZone", "enemystartfiring", levels[8], 5, 20);
+        Zone("Level9Zone", "level9", levels[8], 5, 40);
+        GameObject agent = Point("PrisonAgent", levels[8], 5, 0);
+        agent.AddComponent<BoxCollider>();
+        hoMove agentPath = agent.AddComponent<hoMove>();
+        agentPath.waypoints = new[] { Point("AgentPoint1", levels[8], 5, 20), Point("AgentPoint2", levels[8], 5, 40) }.Select(p => p.transform).ToArray();
+        agentPath.speed = 4;
         agent.AddComponent<Animator>();
         PrisonAgent prisonAgent = agent.AddComponent<PrisonAgent>();
-        prisonAgent.Enemies = new GameObject[0];
+        Enemy[] prisonGuards = { Guard("PrisonGuard1", levels[8], -25, 20, Enemy.EnemyType.firing, playerAt), Guard("PrisonGuard2", levels[8], 35, 20, Enemy.EnemyType.firing, playerAt) };
+        foreach (Enemy guard in prisonGuards)
+        {
+            guard.prisonAgent = agent.transform;
+            guard.GetComponent<EnemyFiring>().prisonAgent = prisonAgent;
+        }
+        prisonAgent.Enemies = prisonGuards.Select(g => g.gameObject).ToArray();
+        Zone("FiringZone", "enemystartfiring", levels[9], 0, 20);
+        Enemy[] roofGuards = { Guard("RoofGuard1", levels[9], -30, 20, Enemy.EnemyType.firing, playerAt), Guard("RoofGuard2", levels[9], 30, 20, Enemy.EnemyType.firing, playerAt) };
         prisonAgent.agentHealthBar = agentHealthBar;
         prisonAgent.greenHealthBar = agentGreenBar;
         prisonAgent.prisonDeathSound = Sound("PrisonDeathSound", agent);
@@ -473,7 +558,7 @@ public static class Scenes
         tps.cameraDisableScript = cameraDisable;
         tps.elevatorWorking_Script = elevator;
         tps.stealingFiles_Script = stealing;
-        tps.Enemies = new GameObject[0];
+        tps.Enemies = roofGuards.Select(g => g.gameObject).ToArray();
         tps.button = click;
         tps.stayInvisible_Clip = Sound("StayInvisible", player);
         tps.stand_Sprite = new Sprite("Stand");

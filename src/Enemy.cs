@@ -34,7 +34,7 @@ public class Enemy : MonoBehaviour {
     public bool isDead;
 
 	/// <summary>
-	/// Only index 0 is ever chosen, because Random.Range(0,1) with ints never returns 1.
+	/// One of the two is chosen at random for each stop at a waypoint.
 	/// </summary>
 	string[] animationName={
 		"simpleIdle",
@@ -283,8 +283,8 @@ public class Enemy : MonoBehaviour {
 	IEnumerator EnemyStayDelay()
 	{
 		
-		// The int overload has an exclusive upper bound, so i is always 0.
-		int i=Random.Range(0,1);
+		// The int overload leaves out its maximum, so i is 0 or 1.
+		int i=Random.Range(0,animationName.Length);
 		
 		if (isDead == false) {
 			

@@ -165,6 +165,9 @@ public class FPS : MonoBehaviour {
 		crossfadeColor = new Color (1.0f, 1.0f, 1.0f, fadeValue);
 		bloodDemage_Sprite.CrossFadeColor (crossfadeColor, 0.1f, true, true);
 
+		if (currentHealth <= 0) {
+			GameOver ();
+		}
 	}
 
 	////////////////Game Over/////////////////////////////////

@@ -1,5 +1,7 @@
 using System.Linq;
+using Opsive.ThirdPersonController;
 using UnityEngine;
+using UnityEngine.AI;
 using UnityEngine.UI;
 
 /// <summary>
@@ -120,6 +122,115 @@ public static class Scenes
         firing.prefab_fireEffect.AddComponent<ParticleSystem>();
         firing.fireAudio = Sound(name + "FireAudio", guard).gameObject;
         return enemy;
+    }
+
+    /// <summary>
+    /// The scripts of no level so far, each where it fits: police and cars in the yards (level 3),
+    /// the crime music at the bank (4), the bus (5), destinations, markers and the navy gun at the
+    /// sea port (6).
+    /// </summary>
+    static void OtherScripts(GameObject[] levels, GameObject[] spawnPoints, GameObject player, GameObject tpsUI, GameObject canvas, GamePlayScript game, GameOverScript gameOver, AudioSource music)
+    {
+        PoliceMan police = Point("PoliceMan", levels[2], 80, 0).AddComponent<PoliceMan>();
+        police.gameObject.AddComponent<Animator>();
+        police.gameObject.AddComponent<AudioSource>();
+        police.gameObject.AddComponent<hoMove>().waypoints = new[] { Point("PolicePoint1", levels[2], 80, 10).transform, Point("PolicePoint2", levels[2], 80, 0).transform };
+        Point("PoliceSpot", levels[2], 80, -20);
+        police.policeType = PoliceMan.PoliceType.walking;
+        police.player = player.transform;
+        police.maxHealth = 100;
+        police.projectileBullet = Point("PoliceBullet", levels[2], 80, -1000);
+        police.projectileBullet.AddComponent<Rigidbody>();
+        police.muzzel_Particle = Point("MuzzleFlash", levels[2], 80, -1000);
+        police.muzzel_Particle.AddComponent<ParticleSystem>();
+        police.firePoint = Obj("PoliceFirePoint", police.gameObject);
+        police.firePoint.transform.localPosition = new Vector3(0, 1.5f, 0.5f);
+        police.muzzelPoint = police.firePoint;
+        police.policeHealthBackground = Obj("PoliceHealthBg", police.gameObject);
+        police.policeHealthSprite = Obj("PoliceHealth", police.policeHealthBackground);
+        police.fire_Sound = new AudioClip("PoliceFire");
+        police.death_Sound = new AudioClip("PoliceDeath");
+
+        PoliceCarMovement car = Point("PoliceCar", levels[2], -60, 0).AddComponent<PoliceCarMovement>();
+        car.gameObject.AddComponent<NavMeshAgent>().speed = 5;
+        car.carToTarget = Point("CarTarget1", levels[2], -60, 20).transform;
+        car.car2ndTarget = Point("CarTarget2", levels[2], -60, -20).transform;
+        car.Total_Health = 4;
+        car.HealthBar_Parent = Obj("CarHealthBg", car.gameObject);
+        car.HealthBar_Child = Obj("CarHealth", car.HealthBar_Parent);
+        car.explosion = Obj("CarExplosion", car.gameObject, false).AddComponent<ParticleSystem>();
+        GameObject escapeCar = Point("EscapeCar", levels[2], -100, 0);
+        escapeCar.AddComponent<BoxCollider>().enabled = false;
+        hoMove escape = escapeCar.AddComponent<hoMove>();
+        escape.waypoints = new[] { Point("EscapePoint", levels[2], -100, -50).transform };
+        escape.paused = true;
+        Box("CarEntrance", escapeCar, 0, 2, true).AddComponent<EnemyEnteranceDetection>().parentCar = escapeCar;
+        Guard("RobberGuard", levels[2], -100, 10, Enemy.EnemyType.running, player.transform, Point("RobberPoint", levels[2], -100, 0));
+
+        CrimeSoundChanger crime = Zone("CrimeZone", "Untagged", levels[3], 0, 20).AddComponent<CrimeSoundChanger>();
+        crime.gamePlay_AudioSource = music;
+        crime.crimeThief_AudioClip = new AudioClip("CrimeMusic");
+
+        GameObject busParent = Obj("BusParent", levels[4]), bus = Obj("Bus", busParent);
+        PlayerLevelSpawnPoint busSpawn = Obj("BusSpawn", levels[4]).AddComponent<PlayerLevelSpawnPoint>();
+        busSpawn.spawnPoints = spawnPoints;
+        busSpawn.playerModel = busParent;
+        GameObject busControls = Button("BusControls", canvas, false), rckControls = Button("RCKControls", canvas, false);
+        LevelObjectiveScript objective = Obj("LevelObjective", levels[4]).AddComponent<LevelObjectiveScript>();
+        objective.playerCar = busParent;
+        objective.playerCar_UI = busControls;
+        objective.RCK_UI = rckControls;
+        objective.TPS_Player_Controller = player;
+        objective.TPS_Player_Controller2 = Obj("SecondController", levels[4]);
+        objective.TPS_Canvas_UI2 = Button("SecondControls", canvas);
+        DestinationChecker stop = Zone("BusStop", "Untagged", levels[4], 0, 20).AddComponent<DestinationChecker>();
+        stop.gamePlayScript = game;
+        stop.doorForTPS = Button("BusDoorButton", canvas, false);
+        stop.dumyBus = Obj("DummyBus", levels[4], false);
+        stop.DummyBusFlame = Obj("DummyBusFlame", stop.dumyBus);
+        stop.TPS_UI = tpsUI;
+        stop.TPS_Controller_parent = player;
+        stop.TPS_Controller_Model = player;
+        stop.TPS_Point = Point("BusExitPoint", levels[4], 10, 20);
+        stop.Bus_Vehicle = bus;
+        stop.Bus_UI = busControls;
+        stop.RCK_UI = rckControls;
+        stop.policeTotalKills_Bar = Button("PoliceKillsBar", canvas, false);
+        stop.carTimer = Label("CarTimer", canvas, "1:00").gameObject;
+        stop.bikeTimer = Label("BikeTimer", canvas, "1:00").gameObject;
+
+        GameObject helicopter = Point("Helicopter", levels[5], -40, 0), model = Obj("HelicopterModel", helicopter);
+        Box("HelicopterCollider", model, 0, 2).tag = "Player";
+        GameObject destinationCamera = Point("DestinationCamera", levels[5], -40, -10);
+        foreach (string name in new[] { "CurrentDestination", "FinalDestination" })
+        {
+            GameObject at = Zone(name, "Untagged", levels[5], -40, name == "CurrentDestination" ? 30 : 60);
+            GameObject stay = Obj(name + "Stay", at, false);
+            if (name == "CurrentDestination")
+            {
+                CurrentDestination current = at.AddComponent<CurrentDestination>();
+                (current.gameOverScript, current.destinationStay_Object, current.finalDestinationCamera) = (gameOver, stay, destinationCamera);
+            }
+            else
+            {
+                FinalDestination final = at.AddComponent<FinalDestination>();
+                (final.gameOverScript, final.destinationStay_Object, final.finalDestinationCamera) = (gameOver, stay, destinationCamera);
+            }
+        }
+        Point("DestinationMarker", levels[5], -20, 0).AddComponent<DestinationPointRotaion>().destinationPoint_Materials = new[] { new Material(), new Material(), new Material() };
+        WhiteArrowAnimation arrows = Obj("WhiteArrows", levels[5]).AddComponent<WhiteArrowAnimation>();
+        arrows.arrowSprite = Enumerable.Range(1, 5).Select(i => Img("WhiteArrow" + i, arrows.gameObject, i == 1).gameObject).ToArray();
+        testOnArrow mapArrow = Obj("MapArrowScript", levels[5]).AddComponent<testOnArrow>();
+        mapArrow.enemy = Point("SeaPortEnemy", levels[5], 30, 30).transform;
+        mapArrow.arrow = Obj("MapArrow", levels[5]).transform;
+        mapArrow.mapCamera = Point("MapCamera", levels[5], 0, 0).AddComponent<Camera>();
+        mapArrow.mapCamera.transform.position += new Vector3(0, 50, 0);
+        mapArrow.mapCamera.transform.eulerAngles = new Vector3(90, 0, 0);
+        TouchScriptNavy navy = Point("NavyGun", levels[5], 0, -20).AddComponent<TouchScriptNavy>();
+        navy.transform.eulerAngles = new Vector3(0, 45, 0);
+        (navy.limitx1, navy.limitx2, navy.limity1, navy.limity2) = (0, 90, -30, 30);
+        Obj("NavyCamera", navy.gameObject).AddComponent<Camera>();
+        navy.gameObject.AddComponent<GetTouch>().smoothness = 0.5f;
     }
 
     static void MainMenu()
@@ -413,6 +524,7 @@ public static class Scenes
             guard.GetComponent<EnemyFiring>().prisonAgent = prisonAgent;
         }
         prisonAgent.Enemies = prisonGuards.Select(g => g.gameObject).ToArray();
+        OtherScripts(levels, spawnPoints, player, tpsUI, canvas, game, gameOver, music);
         Zone("FiringZone", "enemystartfiring", levels[9], 0, 20);
         Enemy[] roofGuards = { Guard("RoofGuard1", levels[9], -30, 20, Enemy.EnemyType.firing, playerAt), Guard("RoofGuard2", levels[9], 30, 20, Enemy.EnemyType.firing, playerAt) };
         prisonAgent.agentHealthBar = agentHealthBar;

@@ -67,7 +67,7 @@ public class PoliceCarMovement : MonoBehaviour
 
 		Debug.Log ("current health down" + current_Health);
 
-		float Ratio = 1 - (current_Health / Total_Health);
+		float Ratio = 1 - ((float)current_Health / Total_Health);
 
 		HealthBar_Child.transform.localScale = new Vector3 (Mathf.Clamp01 (HealthBar_Child.transform.localScale.x - Ratio), HealthBar_Child.transform.localScale.y, HealthBar_Child.transform.localScale.z);
 

@@ -8,8 +8,9 @@ public class hoMove : MonoBehaviour
     public float speed = 2;
     /// <summary>Sent to the object with SendMessage on reaching each waypoint.</summary>
     public string message;
+    /// <summary>Set by the scene for a mover that waits until Resume.</summary>
+    public bool paused;
     int current;
-    bool paused;
 
     void Update()
     {

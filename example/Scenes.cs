@@ -175,17 +175,17 @@ public static class Scenes
         PlayerLevelSpawnPoint busSpawn = Obj("BusSpawn", levels[4]).AddComponent<PlayerLevelSpawnPoint>();
         busSpawn.spawnPoints = spawnPoints;
         busSpawn.playerModel = busParent;
-        GameObject busControls = Button("BusControls", canvas, false), rckControls = Button("RCKControls", canvas, false);
+        GameObject busControls = Button("BusControls", levels[4], false), rckControls = Button("RCKControls", levels[4], false);
         LevelObjectiveScript objective = Obj("LevelObjective", levels[4]).AddComponent<LevelObjectiveScript>();
         objective.playerCar = busParent;
         objective.playerCar_UI = busControls;
         objective.RCK_UI = rckControls;
         objective.TPS_Player_Controller = player;
         objective.TPS_Player_Controller2 = Obj("SecondController", levels[4]);
-        objective.TPS_Canvas_UI2 = Button("SecondControls", canvas);
+        objective.TPS_Canvas_UI2 = Button("SecondControls", levels[4]);
         DestinationChecker stop = Zone("BusStop", "Untagged", levels[4], 0, 20).AddComponent<DestinationChecker>();
         stop.gamePlayScript = game;
-        stop.doorForTPS = Button("BusDoorButton", canvas, false);
+        stop.doorForTPS = Button("BusDoorButton", levels[4], false);
         stop.dumyBus = Obj("DummyBus", levels[4], false);
         stop.DummyBusFlame = Obj("DummyBusFlame", stop.dumyBus);
         stop.TPS_UI = tpsUI;
@@ -195,9 +195,9 @@ public static class Scenes
         stop.Bus_Vehicle = bus;
         stop.Bus_UI = busControls;
         stop.RCK_UI = rckControls;
-        stop.policeTotalKills_Bar = Button("PoliceKillsBar", canvas, false);
-        stop.carTimer = Label("CarTimer", canvas, "1:00").gameObject;
-        stop.bikeTimer = Label("BikeTimer", canvas, "1:00").gameObject;
+        stop.policeTotalKills_Bar = Button("PoliceKillsBar", levels[4], false);
+        stop.carTimer = Label("CarTimer", levels[4], "1:00").gameObject;
+        stop.bikeTimer = Label("BikeTimer", levels[4], "1:00").gameObject;
 
         GameObject helicopter = Point("Helicopter", levels[5], -40, 0), model = Obj("HelicopterModel", helicopter);
         Box("HelicopterCollider", model, 0, 2).tag = "Player";

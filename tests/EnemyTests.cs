@@ -1,3 +1,4 @@
+using static Session;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -6,17 +7,9 @@ using Xunit;
 
 public class EnemyTests
 {
-    static bool Shown(string name) => Session.Find(name).activeInHierarchy;
     static Enemy Guard(string name) => Session.Find(name).GetComponent<Enemy>();
     static Animator Anim(string name) => Session.Find(name).GetComponent<Animator>();
     static string Title => Session.Find("Title").GetComponent<Image>().sprite.name;
-
-    static Session Playing(int level, params (string, int)[] prefs)
-    {
-        Session game = new Session("GamePlay", level, prefs);
-        game.Play("wait 0.2", "tap GamePlayScript Ok_Button_OnClick");
-        return game;
-    }
 
     [Fact]
     public void GuardsAnimateByTypeAndAPatrollingGuardPausesAtWaypoints()

@@ -1,18 +1,10 @@
+using static Session;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class LevelPlayTests
 {
-    static bool Shown(string name) => Session.Find(name).activeInHierarchy;
-
-    /// <summary>A level past its objective dialog, in third person.</summary>
-    static Session Playing(int level = 2)
-    {
-        Session game = new Session("GamePlay", level);
-        game.Play("wait 0.2", "tap GamePlayScript Ok_Button_OnClick");
-        return game;
-    }
 
     [Fact]
     public void EachLevelStartsAtItsSpawnPointWithItsObjective()
@@ -69,7 +61,7 @@ public class LevelPlayTests
     [Fact]
     public void PauseFreezesTimeAndHidesTheControlsUntilResume()
     {
-        Session game = Playing();
+        Session game = Playing(2);
         game.Play("tap TPS CrouchButton_OnClick", "tap GamePlayScript Pause_Button_OnClick");
         string time = Session.Find("TimeText").GetComponent<Text>().text;
         game.Play("wait 2");
@@ -105,7 +97,7 @@ public class LevelPlayTests
     [Fact]
     public void TheHintScreenHidesAndRestoresTheCurrentViewsControls()
     {
-        Session game = Playing();
+        Session game = Playing(2);
         game.Play("tap ButtonsHintScript hint_Button_OnClick");
         Assert.True(Shown("HintScreen"));
         Assert.False(Shown("PauseButton") || Shown("WeaponButton") || Shown("HintButton") || Shown("TPSControls"));
@@ -120,7 +112,7 @@ public class LevelPlayTests
     [Fact]
     public void WeaponSelectionSwitchesWeaponsAndNightVisionInBothViews()
     {
-        Session game = Playing();
+        Session game = Playing(2);
         game.Play("tap WeaponSelectionScript WeaponSelection_Button_OnClick");
         Assert.True(Shown("WeaponSelection") && !Shown("TPSControls"));
         game.Play("tap WeaponSelectionScript SelectWeapon ak47");
@@ -139,7 +131,7 @@ public class LevelPlayTests
     [Fact]
     public void SwitchingViewsCarriesPlaceWeaponAndNightVision()
     {
-        Session game = Playing();
+        Session game = Playing(2);
         game.Play("tap WeaponSelectionScript SelectWeapon mp5", "tap WeaponSelectionScript NightVision", "tap TPS SwitchToFPS");
         Assert.Equal(Session.Find("Player").transform.position, Session.Find("FPSPlayer").transform.position);
         Assert.True(Shown("FPSControls") && !Shown("TPSControls") && !Shown("Player"));
@@ -157,7 +149,7 @@ public class LevelPlayTests
     [Fact]
     public void CrouchAndStandSwapTheirButtonsAfterAFifthOfASecond()
     {
-        Session game = Playing();
+        Session game = Playing(2);
         game.Play("tap TPS CrouchButton_OnClick");
         Assert.True(Shown("CrouchButton"));
         game.Play("wait 0.2");

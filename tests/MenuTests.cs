@@ -1,3 +1,4 @@
+using static Session;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,7 +13,6 @@ public class MenuTests
         return game;
     }
 
-    static bool Shown(string name) => Session.Find(name).activeInHierarchy;
 
     [Fact]
     public void FirstLaunchStoresCoinsShowsAdsAndReportsTheScreen()

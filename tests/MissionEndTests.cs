@@ -1,19 +1,12 @@
+using static Session;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class MissionEndTests
 {
-    static bool Shown(string name) => Session.Find(name).activeInHierarchy;
     static string Title => Session.Find("Title").GetComponent<Image>().sprite.name;
     static AudioSource Audio(string name) => Session.Find(name).GetComponent<AudioSource>();
-
-    static Session Playing(int level, params (string, int)[] prefs)
-    {
-        Session game = new Session("GamePlay", level, prefs);
-        game.Play("wait 0.2", "tap GamePlayScript Ok_Button_OnClick");
-        return game;
-    }
 
     [Fact]
     public void SuccessPaysUnlocksAndShowsTheWinDialog()

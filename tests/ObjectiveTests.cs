@@ -1,3 +1,4 @@
+using static Session;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -5,14 +6,6 @@ using Xunit;
 
 public class ObjectiveTests
 {
-    static bool Shown(string name) => Session.Find(name).activeInHierarchy;
-
-    static Session Playing(int level)
-    {
-        Session game = new Session("GamePlay", level);
-        game.Play("wait 0.2", "tap GamePlayScript Ok_Button_OnClick");
-        return game;
-    }
 
     static void PushAllInOrder(Session game)
     {

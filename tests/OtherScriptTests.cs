@@ -1,3 +1,4 @@
+using static Session;
 using System.Linq;
 using Opsive.ThirdPersonController;
 using UnityEngine;
@@ -6,15 +7,7 @@ using Xunit;
 
 public class OtherScriptTests
 {
-    static bool Shown(string name) => Session.Find(name).activeInHierarchy;
     static Vector3 At(string name) => Session.Find(name).transform.position;
-
-    static Session Playing(int level)
-    {
-        Session game = new Session("GamePlay", level);
-        game.Play("wait 0.2", "tap GamePlayScript Ok_Button_OnClick");
-        return game;
-    }
 
     [Fact]
     public void APoliceManInRangeStopsAimsAndFiresAndIsKilled()

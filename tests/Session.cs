@@ -40,6 +40,16 @@ public sealed class Session
         return log.ToString().Substring(from);
     }
 
+    /// <summary>A level past its objective dialog, in third person.</summary>
+    public static Session Playing(int level, params (string key, int value)[] prefs)
+    {
+        Session game = new Session("GamePlay", level, prefs);
+        game.Play("wait 0.2", "tap GamePlayScript Ok_Button_OnClick");
+        return game;
+    }
+
+    public static bool Shown(string name) => Find(name).activeInHierarchy;
+
     public static GameObject Find(string name) => Player.Find(name);
 
     public static T Get<T>() => Engine.Objects.Select(o => o.GetComponent<T>()).First(c => c != null);

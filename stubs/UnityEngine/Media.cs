@@ -64,19 +64,17 @@ namespace UnityEngine
         /// <summary>Stand-in only: what the host feeds for the next frame.</summary>
         public static readonly List<Touch> touches = new List<Touch>();
         public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
         public static readonly HashSet<int> mouseDown = new HashSet<int>();
-        public static readonly HashSet<int> mouseHeld = new HashSet<int>();
         public static Vector3 mousePosition;
 
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int index) => touches[index];
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKey(KeyCode key) => keysHeld.Contains(key) || keysDown.Contains(key);
+        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
         public static bool GetMouseButtonDown(int button) => mouseDown.Contains(button);
-        public static bool GetMouseButton(int button) => mouseHeld.Contains(button) || mouseDown.Contains(button);
+        public static bool GetMouseButton(int button) => mouseDown.Contains(button);
 
-        /// <summary>Presses last one frame; touches and held keys stay until the host changes them.</summary>
+        /// <summary>Presses last one frame; touches stay until the host changes them.</summary>
         internal static void EndFrame()
         {
             keysDown.Clear();
@@ -87,8 +85,6 @@ namespace UnityEngine
         {
             EndFrame();
             touches.Clear();
-            keysHeld.Clear();
-            mouseHeld.Clear();
         }
     }
 }

@@ -21,8 +21,8 @@ void Update () {
 
 
      // The ray is 20 units long along the sweeping forward direction, and it stops checking after
-     // the level is complete.
-     if (Physics.Raycast(transform.position, transform.forward, out hit, 20) && GameConstants.isLevelComplete==false)
+     // the level is complete or the game is over.
+     if (Physics.Raycast(transform.position, transform.forward, out hit, 20) && GameConstants.isLevelComplete==false && GameConstants.isGameOver==false)
         {
 
 		if (hit.collider.tag=="Player" && transform.parent.GetComponent<Enemy>().isDead==false)
@@ -30,6 +30,7 @@ void Update () {
 				Debug.Log("Player is Detected by Enemy: "+transform.parent.gameObject.name);
 				
 				GameConstants.isPlayerVisible=true;
+				GameConstants.isGameOver=true;
 				
 				GameObject.Find("GameOverScript").GetComponent<GameOverScript>().MissionFailed(0.5f);
                 

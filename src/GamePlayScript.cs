@@ -248,6 +248,7 @@ public class GamePlayScript : MonoBehaviour
         GameConstants.isPlayerVisible = false;
         GameConstants.isPlayerKilled = false;
         GameConstants.isGameOver = false;
+        GameConstants.isGamePause = false;
         Debug.Log("Restart The Level");
 		if (PlayerPrefs.GetInt (MoPubAds._RemoveAdString) != 1) {
 
@@ -278,6 +279,7 @@ public class GamePlayScript : MonoBehaviour
         GameConstants.isPlayerVisible = false;
         GameConstants.isPlayerKilled = false;
         GameConstants.isGameOver = false;
+        GameConstants.isGamePause = false;
         Time.timeScale = 1;
 		if (PlayerPrefs.GetInt (MoPubAds._RemoveAdString) != 1) {
 

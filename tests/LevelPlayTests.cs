@@ -85,13 +85,14 @@ public class LevelPlayTests
         game.Play("wait 0.1");
         Assert.Equal("GamePlay", Engine.loadedScene);
         Assert.True(Shown("Level4"));
-        Assert.False(GameConstants.isPlayerVisible || GameConstants.isGameOver);
+        Assert.False(GameConstants.isPlayerVisible || GameConstants.isGameOver || GameConstants.isGamePause);
         Assert.Equal(1, Time.timeScale);
         PlayerPrefs.SetInt(MoPubAds._RemoveAdString, 1);
         log = game.Play("tap GamePlayScript Pause_Button_OnClick", "tap GamePlayScript Home_Button_OnClick", "wait 0.1");
         Assert.DoesNotContain("[Ads] show interstitial", log);
         Assert.Equal("MainMenu", Engine.loadedScene);
         Assert.True(Shown("MainMenuUI") && !Shown("LevelSelectionUI"));
+        Assert.False(GameConstants.isGamePause);
     }
 
     [Fact]

@@ -115,12 +115,12 @@ public class LockManagerScript : MonoBehaviour
         }
         if (Vman.theBadPin2 > 4)
         {
-            // Redraws until it differs from the index drawn above, so a fresh pair lands on two
-            // different pins.
+            // Redraws until it differs from the first bad pin, drawn above or stored, so the pair
+            // lands on two different pins.
             do
             {
                 badPin2 = Random.Range(0, 4);
-            } while (badPin2 == badPin);
+            } while (badPin2 == Vman.theBadPin1);
             
             Vman.theBadPin2 = badPin2;
             GameObject bPin;
@@ -144,6 +144,7 @@ public class LockManagerScript : MonoBehaviour
     /// </summary>
     public void SetPioneer()
     {
+        SetAllPinsToGood();
         Vman.needsReset = false;
         int badPin = 10; //if statements make the bad pins and set their tags 
         int badPin2 = 10;
@@ -168,7 +169,7 @@ public class LockManagerScript : MonoBehaviour
             do
             {
                 badPin2 = Random.Range(0, 4);
-            } while (badPin2 == badPin);
+            } while (badPin2 == Vman.theBadPin1);
 
             Vman.theBadPin2 = badPin2;
             GameObject bPin;
@@ -187,7 +188,7 @@ public class LockManagerScript : MonoBehaviour
             do
             {
                 badPin3 = Random.Range(0, 4);
-            } while (badPin3 == badPin || badPin3 == badPin2);
+            } while (badPin3 == Vman.theBadPin1 || badPin3 == Vman.theBadPin2);
 
             Vman.theBadPin3 = badPin3;
             GameObject bPin;
@@ -210,6 +211,7 @@ public class LockManagerScript : MonoBehaviour
     /// </summary>
     public void SetProfessional()
     {
+        SetAllPinsToGood();
         Vman.needsReset = false;
         int badPin = 10; //if statements make the bad pins and set their tags 
         int badPin2 = 10;
@@ -235,7 +237,7 @@ public class LockManagerScript : MonoBehaviour
             do
             {
                 badPin2 = Random.Range(0, 4);
-            } while (badPin2 == badPin);
+            } while (badPin2 == Vman.theBadPin1);
 
             Vman.theBadPin2 = badPin2;
             GameObject bPin;
@@ -253,7 +255,7 @@ public class LockManagerScript : MonoBehaviour
             do
             {
                 badPin3 = Random.Range(0, 4);
-            } while (badPin3 == badPin || badPin3 == badPin2);
+            } while (badPin3 == Vman.theBadPin1 || badPin3 == Vman.theBadPin2);
 
             Vman.theBadPin3 = badPin3;
             GameObject bPin;
@@ -273,7 +275,7 @@ public class LockManagerScript : MonoBehaviour
             do
             {
                 badPin4 = Random.Range(0, 4);
-            } while (badPin4 == badPin || badPin4 == badPin2 || badPin4 == badPin3);
+            } while (badPin4 == Vman.theBadPin1 || badPin4 == Vman.theBadPin2 || badPin4 == Vman.theBadPin3);
 
             Vman.theBadPin4 = badPin4;
             GameObject bPin;
@@ -298,6 +300,7 @@ public class LockManagerScript : MonoBehaviour
     /// </summary>
     public void SetMaster()
     {
+    SetAllPinsToGood();
     Vman.needsReset = false;
     int badPin = 10; //if statements make the bad pins and set their tags 
     int badPin2 = 10;
@@ -324,7 +327,7 @@ public class LockManagerScript : MonoBehaviour
         do
         {
             badPin2 = Random.Range(0, 4);
-        } while (badPin2 == badPin);
+        } while (badPin2 == Vman.theBadPin1);
 
         Vman.theBadPin2 = badPin2;
         GameObject bPin;
@@ -342,7 +345,7 @@ public class LockManagerScript : MonoBehaviour
         do
         {
             badPin3 = Random.Range(0, 4);
-        } while (badPin3 == badPin || badPin3 == badPin2);
+        } while (badPin3 == Vman.theBadPin1 || badPin3 == Vman.theBadPin2);
 
         Vman.theBadPin3 = badPin3;
         GameObject bPin;
@@ -360,7 +363,7 @@ public class LockManagerScript : MonoBehaviour
         do
         {
             badPin4 = Random.Range(0, 4);
-        } while (badPin4 == badPin || badPin4 == badPin2 || badPin4 == badPin3);
+        } while (badPin4 == Vman.theBadPin1 || badPin4 == Vman.theBadPin2 || badPin4 == Vman.theBadPin3);
 
         Vman.theBadPin4 = badPin4;
         GameObject bPin;
@@ -381,7 +384,7 @@ public class LockManagerScript : MonoBehaviour
         do
         {
             badPin5 = Random.Range(0, 5);
-        } while (badPin5 == badPin || badPin5 == badPin2 || badPin5 == badPin3 || badPin5 == badPin4);
+        } while (badPin5 == Vman.theBadPin1 || badPin5 == Vman.theBadPin2 || badPin5 == Vman.theBadPin3 || badPin5 == Vman.theBadPin4);
 
         Vman.theBadPin5 = badPin5;
         GameObject bPin;

@@ -303,9 +303,9 @@ public class LockPinScript : MonoBehaviour
         }
 
         
-        // Records Newbie and sets needsReset. The bad pins are redrawn by the next
+        // Keeps the chosen difficulty and sets needsReset. The bad pins are redrawn by the next
         // DifficultyManagerScript.Start, not here.
-        difficultyManager.ChangeDifficulty("Newbie");
+        difficultyManager.ChangeDifficulty(variableManager.difficulty);
         StartCoroutine(ResetThePins());
         // Zeroed again, since collisions during the 0.1 s wait could have raised the count.
         lockedPins = 0;

@@ -30,10 +30,8 @@ public class LockTests
         Assert.Single(Tags(), "BadPin1");
         string[] names = { "Newbie", "Apprentice", "Pioneer", "Professional", "Master" };
         DifficultyManagerScript difficulty = Session.Get<DifficultyManagerScript>();
-        for (int bad = 1; bad <= 5; bad++)
+        for (int bad = 5; bad >= 1; bad--)
         {
-            // Pioneer and up tag over the pins as they are; the game only ever re-tags from Newbie.
-            foreach (GameObject pin in Session.Get<LockManagerScript>().Pins) pin.tag = "GoodPin";
             difficulty.ChangeDifficulty(names[bad - 1]);
             difficulty.SetDifficulty(names[bad - 1]);
             for (int n = 1; n <= bad; n++) Assert.Single(Tags(), "BadPin" + n);
@@ -42,6 +40,13 @@ public class LockTests
         vman.theBadPin1 = 2;
         Session.Get<LockManagerScript>().SetNewbie();
         Assert.Equal(new[] { "GoodPin", "GoodPin", "BadPin1", "GoodPin", "GoodPin" }, Tags());
+        for (int draw = 0; draw < 40; draw++)
+        {
+            vman.theBadPin2 = 99;
+            Session.Get<LockManagerScript>().SetApprentice();
+            Assert.Equal("BadPin1", Tags()[2]);
+            Assert.Single(Tags(), "BadPin2");
+        }
     }
 
     [Fact]
@@ -52,6 +57,9 @@ public class LockTests
         DifficultyManagerScript difficulty = Session.Get<DifficultyManagerScript>();
         difficulty.ChangeDifficulty("Master");
         difficulty.SetDifficulty("Master");
+        Push(game, "BadPin4");
+        Assert.Equal("Master", Session.Get<VariableManager>().difficulty);
+        game.Play("wait 1.2");
         for (int n = 5; n >= 2; n--) Push(game, "BadPin" + n);
         Assert.Equal(4, lockPin.lockedPins);
         Push(game, "BadPin1");

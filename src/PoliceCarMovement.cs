@@ -69,7 +69,7 @@ public class PoliceCarMovement : MonoBehaviour
 
 		float Ratio = 1 - ((float)current_Health / Total_Health);
 
-		HealthBar_Child.transform.localScale = new Vector3 (Mathf.Clamp01 (HealthBar_Child.transform.localScale.x - Ratio), HealthBar_Child.transform.localScale.y, HealthBar_Child.transform.localScale.z);
+		HealthBar_Child.transform.localScale = new Vector3 (Mathf.Clamp01 (1 - Ratio), HealthBar_Child.transform.localScale.y, HealthBar_Child.transform.localScale.z);
 
 		// At zero health the agent stops, the explosion plays and the car is removed 2 seconds
 		// later.

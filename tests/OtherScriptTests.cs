@@ -36,6 +36,8 @@ public class OtherScriptTests
         PoliceMan police = Session.Get<PoliceMan>();
         police.DoDemage(25);
         Assert.Equal(0.75f, Session.Find("PoliceHealth").transform.localScale.x, 3);
+        police.DoDemage(25);
+        Assert.Equal(0.5f, Session.Find("PoliceHealth").transform.localScale.x, 3);
         police.Enemy_Killed();
         Assert.True(animator.GetBool("isDead") && police.GetComponent<AudioSource>().clip.name == "PoliceDeath");
         game.Play("wait 5.1");
@@ -59,8 +61,9 @@ public class OtherScriptTests
         Assert.Equal(3, car.DoDemage());
         Assert.Equal(0.75f, Session.Find("CarHealth").transform.localScale.x, 3);
         car.DoDemage();
+        Assert.Equal(0.5f, Session.Find("CarHealth").transform.localScale.x, 3);
         car.DoDemage();
-        Assert.Equal(0, Session.Find("CarHealth").transform.localScale.x);
+        Assert.Equal(0.25f, Session.Find("CarHealth").transform.localScale.x, 3);
         Vector3 at = At("PoliceCar");
         car.DoDemage();
         Assert.True(Shown("CarExplosion") && Session.Find("CarExplosion").GetComponent<ParticleSystem>().isPlaying);

@@ -162,11 +162,11 @@ namespace Opsive.ThirdPersonController
 		{
 			currentHealth -= demageAmount;
 
-			// Ratio is the fraction of health already lost, e.g. 25 of 100 left gives 0.75; it is
-			// taken off the bar's current x scale, clamped to 0 to 1.
+			// Ratio is the fraction of health already lost, e.g. 25 of 100 left gives 0.75; the bar's
+			// x scale is what is left, clamped to 0 to 1.
 			float Ratio = 1 - (currentHealth / maxHealth);
 
-			policeHealthSprite.transform.localScale = new Vector3 (Mathf.Clamp01 (policeHealthSprite.transform.localScale.x - Ratio), policeHealthSprite.transform.localScale.y, policeHealthSprite.transform.localScale.z);
+			policeHealthSprite.transform.localScale = new Vector3 (Mathf.Clamp01 (1 - Ratio), policeHealthSprite.transform.localScale.y, policeHealthSprite.transform.localScale.z);
 		}
 
 		/// <summary>

@@ -183,7 +183,7 @@ public class TPS : MonoBehaviour
     {
         for (int index = 0; index < this.Enemies.Length; ++index)
         {
-            // Null entries are skipped here, but OnTriggerEnter does not skip them.
+            // Null entries, such as destroyed guards, are skipped here and in OnTriggerEnter.
             if (this.Enemies[index] != null)
                 this.Enemies[index].GetComponent<Enemy>().StopFiring();
         }
@@ -222,7 +222,10 @@ public class TPS : MonoBehaviour
             return;
         Debug.Log((object) "got to fire");
         for (int index = 0; index < this.Enemies.Length; ++index)
-            this.Enemies[index].GetComponent<Enemy>().NowFiring();
+        {
+            if (this.Enemies[index] != null)
+                this.Enemies[index].GetComponent<Enemy>().NowFiring();
+        }
     }
 
     /// <summary>
@@ -397,9 +400,9 @@ public class TPS : MonoBehaviour
         this.buttonHint_Script.hintButton.SetActive(true);
         if (this.doorObject.transform.parent.GetComponent<DoorCracking>().doorType == DoorCracking.DoorType.Z)
             iTween.RotateTo(this.doorObject, iTween.Hash((object) "y", (object) (this.doorObject.transform.eulerAngles.y - 90f), (object) "time", (object) 5));
-        // For DoorType.x the target y angle is taken from the current x angle plus 80.
+        // For DoorType.x the door turns 80 degrees the other way about y.
         if (this.doorObject.transform.parent.GetComponent<DoorCracking>().doorType == DoorCracking.DoorType.x)
-            iTween.RotateTo(this.doorObject, iTween.Hash((object) "y", (object) (this.doorObject.transform.eulerAngles.x + 80f), (object) "time", (object) 5));
+            iTween.RotateTo(this.doorObject, iTween.Hash((object) "y", (object) (this.doorObject.transform.eulerAngles.y + 80f), (object) "time", (object) 5));
         this.StartCoroutine(this.AfterDoorOpen());
     }
 
@@ -417,7 +420,8 @@ public class TPS : MonoBehaviour
 
     /// <summary>
     /// Resets the lock minigame to its starting state after a 2 second delay, so the next door
-    /// starts fresh on "Newbie" difficulty. The lock object is hidden 0.3 seconds later.
+    /// starts fresh with new bad pins at the lock's difficulty. The lock object is hidden 0.3
+    /// seconds later.
     /// </summary>
     private System.Collections.IEnumerator AfterDoorOpen()
     {

@@ -53,6 +53,10 @@ public class EnemyTests
         game.Play("move Player GuardSight", "wait 1");
         Assert.False(GameConstants.isPlayerVisible);
         game = Playing(1);
+        GameConstants.isGameOver = true;
+        game.Play("move Player GuardSight", "wait 1");
+        Assert.DoesNotContain("Detected", game.Log);
+        game = Playing(1);
         Guard("IdleGuard").isDead = true;
         game.Play("move Player GuardSight", "wait 1");
         Assert.False(GameConstants.isPlayerVisible);
@@ -124,6 +128,11 @@ public class EnemyTests
         game.Play("wait 1.1");
         Assert.Equal("PlayerKilled", Title);
         Assert.False(Shown("RoofGuard1FireEffect"));
+
+        game = Playing(10);
+        Session.Find("RoofGuard1Body").GetComponent<EnemyColliderDetection>().Call_Death();
+        game.Play("wait 15.1", "move Player FiringZone", "wait 0.1");
+        Assert.True(Guard("RoofGuard2").isFiringStart);
     }
 
     [Fact]

@@ -75,7 +75,9 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        /// <summary>As in Unity, a destroyed object can no longer be used.</summary>
+        public T GetComponent<T>() =>
+            destroyed ? throw new MissingReferenceException(name + " has been destroyed") : components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public Component GetComponent(System.Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
@@ -109,6 +111,11 @@ namespace UnityEngine
             foreach (Transform child in transform.children.ToList()) child.gameObject.Copy(copy.transform);
             return copy;
         }
+    }
+
+    public class MissingReferenceException : System.Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     public class Component : Object

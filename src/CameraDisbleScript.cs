@@ -28,8 +28,7 @@ public class CameraDisbleScript : MonoBehaviour {
 			if (cameraDisableBar_Image.fillAmount == 1) {
 				myTps.CameraDisabled_Completly ();
 				cameraDisableBar_Image.fillAmount = 0;
-				// speed is not reset, so a second StartCameraDisabling call reaches full on the
-				// very next frame.
+				speed = 0;
 				startDisabling = false;
 			}
 		}

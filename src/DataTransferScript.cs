@@ -23,11 +23,11 @@ public class DataTransferScript : MonoBehaviour {
 
 			dataTransferBar_Image.fillAmount = speed;
 
-			// Relies on fillAmount clamping at 1; speed keeps its value, so a restart completes
-			// immediately.
+			// Relies on fillAmount clamping at 1; speed starts again from 0 after.
 			if (dataTransferBar_Image.fillAmount == 1) {
 				myTps.DataTransfered_Completly ();
 				dataTransferBar_Image.fillAmount = 0;
+				speed = 0;
 				startTransfering = false;
 			}
 

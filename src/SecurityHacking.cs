@@ -22,6 +22,7 @@ public class SecurityHacking : MonoBehaviour
 				myTps.SecurityIsHacked_Completly();
 
 				securityHackBar_Image.fillAmount = 0;
+				speed = 0;
 
 				startHacking = false;
 			}

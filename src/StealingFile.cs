@@ -25,6 +25,7 @@ public class StealingFile : MonoBehaviour
 				myTps.fileStolen_Completly();
 
 				fileStealingBar_Image.fillAmount = 0;
+				speed = 0;
 
 				startStealing = false;
 			}

@@ -136,7 +136,7 @@ public class EnemyFiring : MonoBehaviour {
 
     private Timer CreateTimer(float delay_)
     {
-        GameObject gameObject_ = (GameObject)Instantiate(prefab_timer, Vector3.zero, Quaternion.identity);
+        GameObject gameObject_ = Instantiate(prefab_timer, Vector3.zero, Quaternion.identity);
         
         Timer script = (Timer)gameObject_.GetComponent("Timer");
 

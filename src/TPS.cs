@@ -96,20 +96,20 @@ public class TPS : MonoBehaviour
         if (GameConstants.visiable)
         {
             this.whiteProgressBar_Image.fillAmount += 0.15f * Time.deltaTime;
-            this.visibilityText.text = ((int) (this.whiteProgressBar_Image.fillAmount * (float) this.visibiltyOffset)).ToString();
+            this.visibilityText.text = ((int) (this.whiteProgressBar_Image.fillAmount * this.visibiltyOffset)).ToString();
         }
         else
         {
             this.whiteProgressBar_Image.fillAmount -= 0.2f * Time.deltaTime;
-            this.visibilityText.text = ((int) (this.whiteProgressBar_Image.fillAmount * (float) this.visibiltyOffset)).ToString();
+            this.visibilityText.text = ((int) (this.whiteProgressBar_Image.fillAmount * this.visibiltyOffset)).ToString();
         }
         // Above 60 percent the bar background turns red as a warning.
-        if ((double) this.whiteProgressBar_Image.fillAmount > 0.6)
+        if (this.whiteProgressBar_Image.fillAmount > 0.6)
             this.visibilityBg_Image.sprite = this.redBgBar_Sprite;
         else
             this.visibilityBg_Image.sprite = this.greenBgBar_Sprite;
         // Anything below full does nothing further this frame.
-        if ((double) this.whiteProgressBar_Image.fillAmount < 1.0)
+        if (this.whiteProgressBar_Image.fillAmount < 1.0)
             return;
         // These flags are set before MissionFailed so other scripts read the game as over, and
         // clearing visiable stops the meter from refilling.
@@ -220,7 +220,7 @@ public class TPS : MonoBehaviour
         }
         if (!(other.gameObject.tag == "enemystartfiring"))
             return;
-        Debug.Log((object) "got to fire");
+        Debug.Log("got to fire");
         for (int index = 0; index < this.Enemies.Length; ++index)
         {
             if (this.Enemies[index] != null)
@@ -325,7 +325,7 @@ public class TPS : MonoBehaviour
         if (other.gameObject.tag == "doorcrack")
         {
             this.door_Button.SetActive(false);
-            this.doorObject = (GameObject) null;
+            this.doorObject = null;
         }
         if (other.gameObject.tag == "doorhacking")
             this.hackDoorButton.SetActive(false);
@@ -334,7 +334,7 @@ public class TPS : MonoBehaviour
         if (other.gameObject.tag == "datatransfering")
         {
             this.dataTransfer_Button.SetActive(false);
-            this.doorObject = (GameObject) null;
+            this.doorObject = null;
         }
         if (other.gameObject.tag == "cameradisable")
         {
@@ -399,10 +399,10 @@ public class TPS : MonoBehaviour
         this.weaponSelectionScript.weaponSelection_Button.SetActive(true);
         this.buttonHint_Script.hintButton.SetActive(true);
         if (this.doorObject.transform.parent.GetComponent<DoorCracking>().doorType == DoorCracking.DoorType.Z)
-            iTween.RotateTo(this.doorObject, iTween.Hash((object) "y", (object) (this.doorObject.transform.eulerAngles.y - 90f), (object) "time", (object) 5));
+            iTween.RotateTo(this.doorObject, iTween.Hash("y", this.doorObject.transform.eulerAngles.y - 90f, "time", 5));
         // For DoorType.x the door turns 80 degrees the other way about y.
         if (this.doorObject.transform.parent.GetComponent<DoorCracking>().doorType == DoorCracking.DoorType.x)
-            iTween.RotateTo(this.doorObject, iTween.Hash((object) "y", (object) (this.doorObject.transform.eulerAngles.y + 80f), (object) "time", (object) 5));
+            iTween.RotateTo(this.doorObject, iTween.Hash("y", this.doorObject.transform.eulerAngles.y + 80f, "time", 5));
         this.StartCoroutine(this.AfterDoorOpen());
     }
 
@@ -458,7 +458,7 @@ public class TPS : MonoBehaviour
         this.doorObject.transform.parent.GetChild(1).gameObject.SetActive(false);
         this.weaponSelectionScript.weaponSelection_Button.SetActive(true);
         this.buttonHint_Script.hintButton.SetActive(true);
-        iTween.RotateTo(this.doorObject, iTween.Hash((object) "y", (object) (this.doorObject.transform.eulerAngles.y - 70f), (object) "time", (object) 5));
+        iTween.RotateTo(this.doorObject, iTween.Hash("y", this.doorObject.transform.eulerAngles.y - 70f, "time", 5));
     }
 
     public void SecurityHacking_Button_OnClick()

@@ -20,12 +20,12 @@ public class TpsHit : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        if (!((UnityEngine.Object) other.gameObject.GetComponent<EnemyColliderDetection>() != (UnityEngine.Object) null))
+        if (!(other.gameObject.GetComponent<EnemyColliderDetection>() != null))
             return;
-        Debug.Log((object) "Hit Damage called");
+        Debug.Log("Hit Damage called");
         // A hit on an enemy whose health is already 0 or less calls Call_Death instead of dealing
         // damage.
-        if ((double) other.gameObject.GetComponent<EnemyColliderDetection>().GetEnemy_Health() > 0.0)
+        if (other.gameObject.GetComponent<EnemyColliderDetection>().GetEnemy_Health() > 0.0)
         {
             if (this.hitType == TpsHit.HitTpe.hand)
                 other.gameObject.GetComponent<EnemyColliderDetection>().Call_Damage(5f);

@@ -143,7 +143,7 @@ namespace Opsive.ThirdPersonController
 				if (ranodmNumberForFiring > 24) {
 					firePoint.transform.LookAt (player);
 
-					GameObject bullet = Instantiate (projectileBullet, firePoint.transform.position, firePoint.transform.rotation) as GameObject;
+					GameObject bullet = Instantiate (projectileBullet, firePoint.transform.position, firePoint.transform.rotation);
 
 					GameObject muzzelEffect = Instantiate (muzzel_Particle, muzzelPoint.transform.position, muzzelPoint.transform.rotation);
 			

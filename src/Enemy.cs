@@ -256,8 +256,6 @@ public class Enemy : MonoBehaviour {
 		
 		// Health is not clamped and can go below zero; the caller decides when Death runs.
 		currentHealth-=demageAmount;
-		
-		float tempA = currentHealth/maxHealth;
 	}
 	
 	////////////////Health Setting/////////////////////////////////

@@ -156,8 +156,6 @@ public class FPS : MonoBehaviour {
 
 		// Each hit takes away exactly 1, so maxHealth counts hits, not a damage amount.
 		currentHealth -= 1;
-		
-		float tempA = currentHealth / maxHealth;
 
 		bloodDemage_Sprite.gameObject.SetActive (true);
 

@@ -97,12 +97,11 @@ public class LevelSelectionScript : MonoBehaviour
 	public void LevelNumber_Selected (int pressedButton)
 	{
 		audionSource.Play ();
-		int buttonNo = pressedButton;
-		Debug.Log ("Pressed Button Number: " + buttonNo);
+		Debug.Log ("Pressed Button Number: " + pressedButton);
 
-		currentSelectedLevel = buttonNo;
-		hightlightPosition (buttonNo);
-		ChangeLevelImage (buttonNo);
+		currentSelectedLevel = pressedButton;
+		hightlightPosition (pressedButton);
+		ChangeLevelImage (pressedButton);
 	}
 
 	/// <summary>

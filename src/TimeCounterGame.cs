@@ -13,16 +13,11 @@ public class TimeCounterGame : MonoBehaviour
 		// The countdown is parsed back from the text, so level times must be written as M:SS.
 		SetLevelTime (GameConstants.LevelNo);
 
-		string scoreString = null;
-
-		string[] scoreList = null;
-
-		scoreString = timeText.text;
 		// ":"[0] is the character ':'.
-		scoreList = scoreString.Split (":" [0]);
+		string[] timeParts = timeText.text.Split (":" [0]);
 
-		minutesString = scoreList [0];
-		secondsString = scoreList [1];
+		minutesString = timeParts [0];
+		secondsString = timeParts [1];
 
 		// First tick comes 1 second after start, then once a second.
 		if (!timeText.text.Contains ("0:00")) {

@@ -89,14 +89,13 @@ public class WeaponSelectionScript : MonoBehaviour
         this.buttonClick_Sound.Play();
         if (!this.changeFTPS)
         {
-            string str = weapon;
-            if (str != null)
+            if (weapon != null)
             {
-                if (!(str == "m1911"))
+                if (!(weapon == "m1911"))
                 {
-                    if (!(str == "mp5"))
+                    if (!(weapon == "mp5"))
                     {
-                        if (str == "m200")
+                        if (weapon == "m200")
                         {
                             // In third person the child weapon objects are toggled directly, so
                             // tps_weapon_array needs at least 3 entries.
@@ -131,14 +130,13 @@ public class WeaponSelectionScript : MonoBehaviour
         }
         else
         {
-            string str = weapon;
-            if (str != null)
+            if (weapon != null)
             {
-                if (!(str == "m1911"))
+                if (!(weapon == "m1911"))
                 {
-                    if (!(str == "mp5"))
+                    if (!(weapon == "mp5"))
                     {
-                        if (str == "m200")
+                        if (weapon == "m200")
                         {
                             // PlayerWeapons numbers its weapons from 1, which is one more than
                             // weaponIndex.

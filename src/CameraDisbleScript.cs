@@ -11,7 +11,7 @@ public class CameraDisbleScript : MonoBehaviour {
 	
 	bool startDisabling;
 	
-	float speed;
+	float progress;
 	
 	// Update is called once per frame
 	void Update () {
@@ -19,16 +19,16 @@ public class CameraDisbleScript : MonoBehaviour {
 		if (startDisabling == true) {
 			
 			// At 0.15 per second the bar fills in about 6.7 seconds.
-			speed += Time.deltaTime * 0.15f;
+			progress += Time.deltaTime * 0.15f;
 			
-			cameraDisableBar_Image.fillAmount = speed;
+			cameraDisableBar_Image.fillAmount = progress;
 			
-			// Image.fillAmount is clamped to 1, so once speed passes 1 this exact comparison
+			// Image.fillAmount is clamped to 1, so once progress passes 1 this exact comparison
 			// becomes true.
 			if (cameraDisableBar_Image.fillAmount == 1) {
 				myTps.CameraDisabled_Completly ();
 				cameraDisableBar_Image.fillAmount = 0;
-				speed = 0;
+				progress = 0;
 				startDisabling = false;
 			}
 		}

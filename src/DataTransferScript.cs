@@ -7,7 +7,7 @@ public class DataTransferScript : MonoBehaviour {
 	
 	bool startTransfering;
 	
-	float speed;
+	float progress;
 	// Use this for initialization
 	void Start () {
 	
@@ -19,15 +19,15 @@ public class DataTransferScript : MonoBehaviour {
 		if (startTransfering == true) {
 
 			// 0.15 per second means about 6.7 seconds to fill the bar.
-			speed += Time.deltaTime * 0.15f;
+			progress += Time.deltaTime * 0.15f;
 
-			dataTransferBar_Image.fillAmount = speed;
+			dataTransferBar_Image.fillAmount = progress;
 
-			// Relies on fillAmount clamping at 1; speed starts again from 0 after.
+			// Relies on fillAmount clamping at 1; progress starts again from 0 after.
 			if (dataTransferBar_Image.fillAmount == 1) {
 				myTps.DataTransfered_Completly ();
 				dataTransferBar_Image.fillAmount = 0;
-				speed = 0;
+				progress = 0;
 				startTransfering = false;
 			}
 

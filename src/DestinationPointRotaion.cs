@@ -4,17 +4,17 @@ public class DestinationPointRotaion : MonoBehaviour {
 
 	public Material[] destinationPoint_Materials;
 	
-	float speed;
+	float offset;
 	
 	// Update is called once per frame
 	void Update () {
 	
-		speed += Time.deltaTime * 0.2f;
+		offset += Time.deltaTime * 0.2f;
 		
 		// Elements 0 to 2 are used, so the array needs at least three materials; each one scrolls
 		// diagonally at 0.2 UV per second.
-		destinationPoint_Materials [0].mainTextureOffset = new Vector2 (speed, speed);
-		destinationPoint_Materials [1].mainTextureOffset = new Vector2 (speed, speed);
-		destinationPoint_Materials [2].mainTextureOffset = new Vector2 (speed, speed);
+		destinationPoint_Materials [0].mainTextureOffset = new Vector2 (offset, offset);
+		destinationPoint_Materials [1].mainTextureOffset = new Vector2 (offset, offset);
+		destinationPoint_Materials [2].mainTextureOffset = new Vector2 (offset, offset);
 	}
 }

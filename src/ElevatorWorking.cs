@@ -11,7 +11,7 @@ public class ElevatorWorking : MonoBehaviour {
 
     bool startWorking;
 
-    float value;
+    float alpha;
 
     // Use this for initialization
     void Start()
@@ -52,11 +52,11 @@ public class ElevatorWorking : MonoBehaviour {
         yield return new WaitForSeconds(0.05f);
         // Alpha goes up 0.1 every 0.05 s, so about ten steps take it to opaque in roughly half a
         // second.
-        value += 0.1f;
-        elevatorBlack_Image.color = new Color(0, 0, 0, value);
+        alpha += 0.1f;
+        elevatorBlack_Image.color = new Color(0, 0, 0, alpha);
         // Float steps may land just below or above 1, so the comparison uses < rather than
         // equality.
-        if (value < 1)
+        if (alpha < 1)
         {
             StartCoroutine(Go());
         }
@@ -69,11 +69,11 @@ public class ElevatorWorking : MonoBehaviour {
     IEnumerator Down()
     {
         yield return new WaitForSeconds(0.05f);
-        // value goes back down from its peak, so the fade out takes about as many steps as the
+        // alpha goes back down from its peak, so the fade out takes about as many steps as the
         // fade in.
-        value -= 0.1f;
-        elevatorBlack_Image.color = new Color(0, 0, 0, value);
-        if (value > 0)
+        alpha -= 0.1f;
+        elevatorBlack_Image.color = new Color(0, 0, 0, alpha);
+        if (alpha > 0)
         {
             StartCoroutine(Down());
         }

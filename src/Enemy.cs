@@ -9,7 +9,7 @@ public class Enemy : MonoBehaviour {
 
     RaycastHit hit;
 
-	AudioSource policeAudioSource_Component;
+	AudioSource enemyAudioSource_Component;
 
 	hoMove myHomove;
 
@@ -60,7 +60,7 @@ public class Enemy : MonoBehaviour {
 
         // Missing components are logged, not added, so Death and EnemyStayDelay will fail later on
         // this object.
-        if ((policeAudioSource_Component = GetComponent<AudioSource>()) == null)
+        if ((enemyAudioSource_Component = GetComponent<AudioSource>()) == null)
         {
             Debug.Log("there is no AudioSource Component attached to: " + gameObject.name);
         }
@@ -238,9 +238,9 @@ public class Enemy : MonoBehaviour {
 		
 		//Play Death Sound
 		
-		policeAudioSource_Component.clip = death_Sound;
-		policeAudioSource_Component.rolloffMode=AudioRolloffMode.Linear;
-		policeAudioSource_Component.Play ();
+		enemyAudioSource_Component.clip = death_Sound;
+		enemyAudioSource_Component.rolloffMode=AudioRolloffMode.Linear;
+		enemyAudioSource_Component.Play ();
 
 		// Makes the body physical so it can fall, and it is removed after 15 seconds.
 		gameObject.GetComponent<Rigidbody> ().isKinematic=false;

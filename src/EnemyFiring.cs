@@ -134,13 +134,13 @@ public class EnemyFiring : MonoBehaviour {
 	
 	}
 
-    private Timer CreateTimer(float delay_)
+    private Timer CreateTimer(float delay)
     {
-        GameObject gameObject_ = Instantiate(prefab_timer, Vector3.zero, Quaternion.identity);
+        GameObject timerObject = Instantiate(prefab_timer, Vector3.zero, Quaternion.identity);
         
-        Timer script = (Timer)gameObject_.GetComponent("Timer");
+        Timer script = (Timer)timerObject.GetComponent("Timer");
 
-        script.SetTimeDuration(delay_);
+        script.SetTimeDuration(delay);
 
         return script;
     }

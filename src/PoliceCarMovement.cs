@@ -23,14 +23,14 @@ public class PoliceCarMovement : MonoBehaviour
 	UnityEngine.AI.NavMeshPath path;
 	bool firstTimeReached;
 
-	private Vector3 myVector;
+	private Vector3 destination;
 	void Start ()
 	{
 		navMeshAgent = GetComponent<UnityEngine.AI.NavMeshAgent> ();
 
 
-		myVector = carToTarget.transform.position;
-		navMeshAgent.SetDestination (myVector);
+		destination = carToTarget.transform.position;
+		navMeshAgent.SetDestination (destination);
 
 		current_Health = Total_Health;
 	}
@@ -41,7 +41,7 @@ public class PoliceCarMovement : MonoBehaviour
 
 		// Within 3 units of the current destination, the car heads for the other target, giving a
 		// back-and-forth patrol.
-		if (Vector3.Distance (myVector, this.transform.position) < 3) {
+		if (Vector3.Distance (destination, this.transform.position) < 3) {
 
 			ChangeDestination ();
 		}
@@ -51,12 +51,12 @@ public class PoliceCarMovement : MonoBehaviour
 	{
 		// firstTimeReached starts false, so the first arrival sends the car to car2ndTarget.
 		if (firstTimeReached) {
-			myVector = carToTarget.transform.position;
-			navMeshAgent.SetDestination (myVector);
+			destination = carToTarget.transform.position;
+			navMeshAgent.SetDestination (destination);
 			firstTimeReached = false;
 		} else {
-			myVector = car2ndTarget.transform.position;
-			navMeshAgent.SetDestination (myVector);
+			destination = car2ndTarget.transform.position;
+			navMeshAgent.SetDestination (destination);
 			firstTimeReached = true;
 		}
 	}

@@ -6,16 +6,16 @@ public class StealingFile : MonoBehaviour
 	public TPS myTps;
 
 	private bool startStealing;
-	private float speed;
+	private float progress;
 	public Image fileStealingBar_Image;
 
 	void Update(){
 		if (startStealing) {
 			// At 0.15 per second the bar fills in about 6.7 seconds; fillAmount stops at 1, so the
 			// equality check is reached.
-			speed += Time.deltaTime * 0.15f;
+			progress += Time.deltaTime * 0.15f;
 
-			fileStealingBar_Image.fillAmount = speed;
+			fileStealingBar_Image.fillAmount = progress;
 
 
 
@@ -25,7 +25,7 @@ public class StealingFile : MonoBehaviour
 				myTps.fileStolen_Completly();
 
 				fileStealingBar_Image.fillAmount = 0;
-				speed = 0;
+				progress = 0;
 
 				startStealing = false;
 			}
